@@ -1,0 +1,27 @@
+using System.Resources;
+using System.Configuration;
+
+namespace WebinstallerDemo.Properties 
+    {
+        #region Methods
+
+        [System.CodeDom.Compiler.GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
+        internal sealed class Settings : ApplicationSettingsBase
+        {
+            private static Settings defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
+
+            public static Settings Default
+            {
+                get
+                {
+                    return defaultInstance;
+                }
+            }
+
+            public Settings()
+            {
+            }
+        }
+
+        #endregion
+    }
