@@ -222,7 +222,7 @@ namespace WebinstallerDemo
                             NameValueCollection nvc = new NameValueCollection();
                             nvc.Add("FileName", System.IO.Path.GetFileName(filePaths[0]));
                             nvc.Add("Name", "audit_file");
-                            JObject resp = JObject.Parse(a.UploadFilesToRemoteUrl(url, filePaths, nvc));
+                            JObject resp = JObject.Parse(UploadFilesToRemoteUrl(url, filePaths, nvc));
                             // The comparison is case-sensitive here, while the session status
                             // check upper-cases its text.
                             if (((string)resp.GetValue("status")) == "success")

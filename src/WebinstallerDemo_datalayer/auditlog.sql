@@ -1,0 +1,5 @@
+CREATE TABLE auditlog (
+    time TEXT NOT NULL,
+    user TEXT,
+    activity TEXT
+);
