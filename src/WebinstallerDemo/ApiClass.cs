@@ -94,9 +94,8 @@ namespace WebinstallerDemo
                 // the post fails. initEndDemo later reads this form back.
                 ini.IniWriteValue("session", "startobj", Convert.ToBase64String(ObjectToByteArray(objects)));
                 string responseFromServer = postRequest(webAddr1, objects);
-                // postRequest returns "" on failure, not null. So this branch is always taken, and
-                // "" reaches JObject.Parse, whose exception is caught below and gives -1.
-                if (responseFromServer != null)
+                // postRequest returns "" on failure.
+                if (responseFromServer != "")
                 {
                     JObject jresponse = JObject.Parse(responseFromServer);
                     if (jresponse.SelectToken("status").ToString().ToUpper() == "FAILURE")
@@ -108,9 +107,7 @@ namespace WebinstallerDemo
                     else
                     {
 
-                        // Convert.ToInt16 throws OverflowException for ids above 32767. That lands
-                        // in the catch and gives -1.
-                        var sessionValue = Convert.ToInt16(jresponse.SelectToken("sessionId"));
+                        var sessionValue = Convert.ToInt32(jresponse.SelectToken("sessionId"));
                         ini.IniWriteValue("demo", "status", "started");
                         ini.IniWriteValue("demo", "sessionid", sessionValue.ToString());
                         staticRes.sessionid = sessionValue;

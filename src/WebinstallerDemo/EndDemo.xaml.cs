@@ -60,6 +60,9 @@ namespace WebinstallerDemo
 
         private void Button_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            log.Info("----------Closed by User----------");
+            this.Close();
+            Application.Current.Shutdown();
         }
 
         /// <summary>
@@ -99,10 +102,9 @@ namespace WebinstallerDemo
                 {
 
                     ApiClass apiobj = new ApiClass();
-                    // An empty duration and the literal "Good" are sent here, not the typed
-                    // feedback. The return value is ignored, so shutdown happens whatever the
-                    // result.
-                    apiobj.submit_SessionDetails(staticRes.sessionid.ToString(), "", rateCtl.Value, "Good", editionPref);
+                    // An empty duration is sent. The return value is ignored, so shutdown
+                    // happens whatever the result.
+                    apiobj.submit_SessionDetails(staticRes.sessionid.ToString(), "", rateCtl.Value, demofeeback.Text, editionPref);
                     Application.Current.Shutdown();
                 }
                 else

@@ -188,7 +188,7 @@ namespace WebinstallerDemo
                     if (ini.IniReadValue("details", "participants").Equals("true"))
                     {
                       
-                        participantsres = JArray.Parse("");
+                        participantsres = new JArray();
                     }
                     else
                     {

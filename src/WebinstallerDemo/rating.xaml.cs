@@ -98,10 +98,11 @@ namespace WebinstallerDemo
     /// </summary>
     private void ClickEventHandler(object sender, RoutedEventArgs args)
     {
-        // Clicking a star that is already part of the rating keeps the value the same. The
-        // callback then does not fire, so the toggle that WPF flipped on that click is not reset.
+        // Clicking the star of the current value keeps the value the same, so the callback does
+        // not fire and the clicked star is checked again here.
         int newValue = int.Parse((sender as ToggleButton).Tag.ToString());
         Value = newValue;
+        (sender as ToggleButton).IsChecked = true;
     }
     }
 }
