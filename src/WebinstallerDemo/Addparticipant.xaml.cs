@@ -43,6 +43,15 @@ namespace WebinstallerDemo
                     log.Warn("Customer Name or Customer mobile is not entered");
                     return;
                 }
+                // The focus-loss checks can be skipped by a paste or a pending check, so they are
+                // made again here.
+                if (txtcustmobile.Text.Trim().Length < 8 || txtcustmobile.Text.Trim().Length > 13 || new Regex("[^0-9]+").IsMatch(txtcustmobile.Text.Trim())
+                    || (IsEmailAllowed(txtcustemail.Text.Trim()) == false && txtcustemail.Text.Trim() != ""))
+                {
+                    MessageBox.Show("Valid Mobile Number or Email Id expected", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    log.Warn("Valid Mobile Number or Email Id expected");
+                    return;
+                }
 
                 log.Info("New participant added\tName : " + txtCustName.Text + " Mobile : " + txtcustmobile.Text + " Email : " + txtcustemail.Text);
 
@@ -103,7 +112,7 @@ namespace WebinstallerDemo
         {
             bool valid = false;
 
-            var regex = new Regex(@"^[a-zA-Z][\w\.-]{2,28}[a-zA-Z0-9]@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z]$");
+            var regex = new Regex(@"^[a-zA-Z0-9]([\w\.-]{0,28}[a-zA-Z0-9])?@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z]$");
 
 
             if (text.Length > 0)

@@ -257,8 +257,10 @@ namespace WebinstallerDemo
         {
             try
             {
-                WebClient client = new WebClient();
-                return client.UploadString(uri, data);
+                using (WebClient client = new WebClient())
+                {
+                    return client.UploadString(uri, data);
+                }
             }
             catch (Exception e)
             {

@@ -32,7 +32,7 @@ namespace WebinstallerDemo
             // Places the window at the bottom-right of the primary screen's working area, which
             // leaves the taskbar uncovered.
             this.Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Right - this.Width;
-            this.Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height;
+            this.Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Bottom - this.Height;
            
 
         }

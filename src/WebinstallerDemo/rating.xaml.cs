@@ -24,7 +24,7 @@ namespace WebinstallerDemo
     /// </summary>
     public static readonly DependencyProperty ValueProperty = 
         DependencyProperty.Register(
-            "Rating",
+            "Value",
             typeof(int),
             typeof(Rating), 
             new FrameworkPropertyMetadata(0, 
