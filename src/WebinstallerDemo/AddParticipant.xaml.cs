@@ -8,7 +8,7 @@ using System.Windows.Input;
 namespace WebinstallerDemo
 {
     /// <summary>
-    /// Interaction logic for Addparticipant.xaml
+    /// Interaction logic for AddParticipant.xaml
     /// </summary>
     public partial class AddParticipant : Window
     {
