@@ -33,7 +33,7 @@ namespace WebinstallerDemo
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-             User p1 = null;
+             User participant = null;
             try
             {
                 // Blank checks use the trimmed text, but the untrimmed text is stored.
@@ -55,7 +55,7 @@ namespace WebinstallerDemo
 
                 log.Info("New participant added\tName : " + txtCustName.Text + " Mobile : " + txtcustmobile.Text + " Email : " + txtcustemail.Text);
 
-                p1 = new User()
+                participant = new User()
                 {
                     Name = txtCustName.Text,
                     Mobile = txtcustmobile.Text,
@@ -68,7 +68,7 @@ namespace WebinstallerDemo
 
 
                 // Adding to the shared collection also updates the list in StartDemo.
-                staticRes.participants.Add(p1);
+                staticRes.participants.Add(participant);
                 lvUsers.ItemsSource = staticRes.participants;
 
                // The fields are cleared and focus returns to the name field, so several
@@ -93,7 +93,7 @@ namespace WebinstallerDemo
             }
 
 
-            p1 = null;
+            participant = null;
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)

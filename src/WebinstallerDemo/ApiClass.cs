@@ -88,12 +88,12 @@ namespace WebinstallerDemo
                 }
                 session["participants"] = participantArray;
                 String objects = session.ToString();
-                string webAddr1 = gftserverpath + "/track_demo.php?purpose=createSession";
+                string webAddr = gftserverpath + "/track_demo.php?purpose=createSession";
                 IniFile ini = new IniFile(AppDomain.CurrentDomain.BaseDirectory + "webinstallerdemo.ini");
                 // The request body is saved in base64 before it is sent, so it is on disk even if
                 // the post fails. initEndDemo later reads this form back.
                 ini.IniWriteValue("session", "startobj", Convert.ToBase64String(ObjectToByteArray(objects)));
-                string responseFromServer = postRequest(webAddr1, objects);
+                string responseFromServer = postRequest(webAddr, objects);
                 // postRequest returns "" on failure.
                 if (responseFromServer != "")
                 {
@@ -210,8 +210,8 @@ namespace WebinstallerDemo
                         ini.IniWriteValue("demolog", "status", "pending");
                         try
                         {
-                            WebinstallerDemo_datalayer.WebinstallerDemo_datalayer a = new WebinstallerDemo_datalayer.WebinstallerDemo_datalayer(installedVersion);
-                            a.getAuditlog(sessionId.ToString(), fileorg, installedVersion, ini.IniReadValue("Demo", "start_time"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                            WebinstallerDemo_datalayer.WebinstallerDemo_datalayer datalayer = new WebinstallerDemo_datalayer.WebinstallerDemo_datalayer(installedVersion);
+                            datalayer.getAuditlog(sessionId.ToString(), fileorg, installedVersion, ini.IniReadValue("Demo", "start_time"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                             string url = gftserverpath + "/file_uploader.php?purpose=demoAuditFile&sessionId=" + sessionId;
                             // This path must match fileorg, the file the datalayer was asked to
                             // write.
@@ -306,10 +306,10 @@ namespace WebinstallerDemo
             // The boundary comes from the clock ticks in hex, so it differs on each call.
             string boundary = "----------------------------" + DateTime.Now.Ticks.ToString("x");
 
-            HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create(url);
-            httpWebRequest2.ContentType = "multipart/form-data; boundary=" + boundary;
-            httpWebRequest2.Method = "POST";
-            httpWebRequest2.KeepAlive = true;
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
+            httpWebRequest.ContentType = "multipart/form-data; boundary=" + boundary;
+            httpWebRequest.Method = "POST";
+            httpWebRequest.KeepAlive = true;
             Stream memStream = new MemoryStream();
             // Each part starts with CRLF, "--" and the boundary. The end marker adds a trailing
             // "--" after the boundary.
@@ -347,11 +347,11 @@ namespace WebinstallerDemo
                 }
             }
             memStream.Write(endBoundary, 0, endBoundary.Length);
-            httpWebRequest2.ContentLength = memStream.Length;
+            httpWebRequest.ContentLength = memStream.Length;
 
             // The buffer is rewound to position 0 before reading, because the writes left the
             // position at the end.
-            using (Stream requestStream = httpWebRequest2.GetRequestStream())
+            using (Stream requestStream = httpWebRequest.GetRequestStream())
             {
                 memStream.Position = 0;
                 byte[] tempBuffer = new byte[memStream.Length];
@@ -360,11 +360,11 @@ namespace WebinstallerDemo
                 requestStream.Write(tempBuffer, 0, tempBuffer.Length);
             }
 
-            using (var response = httpWebRequest2.GetResponse())
+            using (var response = httpWebRequest.GetResponse())
             {
-                var stream2 = response.GetResponseStream();
-                var reader2 = new StreamReader(stream2);
-                return (reader2.ReadToEnd());
+                var stream = response.GetResponseStream();
+                var reader = new StreamReader(stream);
+                return (reader.ReadToEnd());
             }
         }
 

@@ -21,13 +21,13 @@ namespace WebinstallerDemo
         {
             String iniPath = AppDomain.CurrentDomain.BaseDirectory + "webinstallerdemo.ini";
             this.ini = new IniFile(iniPath);
-            this.Loaded += new RoutedEventHandler(MainWindow_Loaded);
+            this.Loaded += new RoutedEventHandler(DemoinProgress_Loaded);
             InitializeComponent();
 
             ini.IniWriteValue("Demo", "start_time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
         }
 
-        void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        void DemoinProgress_Loaded(object sender, RoutedEventArgs e)
         {
             // Places the window at the bottom-right of the primary screen's working area, which
             // leaves the taskbar uncovered.

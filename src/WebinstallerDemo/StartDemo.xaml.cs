@@ -165,7 +165,7 @@ namespace WebinstallerDemo
                         employee ep = new employee()
                         {
                             empid = empid,
-                            empNAme = empname,
+                            empName = empname,
                             type = "employee"
 
                         };
@@ -176,7 +176,7 @@ namespace WebinstallerDemo
                     }
 
                     JoinEmployee.ItemsSource = staticRes.employeelist;
-                    JoinEmployee.DisplayMemberPath = "empNAme";
+                    JoinEmployee.DisplayMemberPath = "empName";
                     // This is overridden to -1 further down, so in the end no employee is
                     // preselected.
                     JoinEmployee.SelectedIndex = 0;
@@ -202,15 +202,15 @@ namespace WebinstallerDemo
 
                     for (int i = 0; i <= participantsres.Count - 1; i++)
                     {
-                        string namex = participantsres[i]["name"].ToString();
+                        string name = participantsres[i]["name"].ToString();
                         string mob = participantsres[i]["mobile"].ToString();
-                        log.Info("Name : "+ namex + "\tMobile number : "+ mob);
+                        log.Info("Name : "+ name + "\tMobile number : "+ mob);
 
                         // DesignationId 7 and a rating of 0 match what AddParticipant gives
                         // manually added people.
-                        User p2 = new User()
+                        User participant = new User()
                         {
-                            Name = namex,
+                            Name = name,
                             Mobile = mob,
                             Mail = "",
                             Prating = 0,
@@ -218,7 +218,7 @@ namespace WebinstallerDemo
                             DesignationId = 7
                         };
 
-                        staticRes.participants.Add(p2);
+                        staticRes.participants.Add(participant);
                     }
                     //participants
 
@@ -339,7 +339,7 @@ namespace WebinstallerDemo
             {
 
                 // Always holds exactly one employee id.
-                List<int> attl = new List<int>();
+                List<int> joinEmpList = new List<int>();
                 employee employeeobj = new employee();
 
                 if (JoinEmployee.SelectedIndex != -1)
@@ -348,12 +348,12 @@ namespace WebinstallerDemo
                     
 
                 }
-                attl.Add(employeeobj.empid);
+                joinEmpList.Add(employeeobj.empid);
 
                 ApiClass ac = new ApiClass();
                 // The participant list itself is not passed here. It lives in
                 // staticRes.participants.
-                ac.submit_ParticipantDetails(staticRes.logininfo.UserName, custid, "500070SD", verticalid, attl, "");
+                ac.submit_ParticipantDetails(staticRes.logininfo.UserName, custid, "500070SD", verticalid, joinEmpList, "");
 
                 // Hide is used rather than Close, so this window stays alive while the modal
                 // progress window blocks this handler.
@@ -494,7 +494,7 @@ namespace WebinstallerDemo
     public class employee
     {
         public int empid { get; set; }
-        public string empNAme { get; set; }
+        public string empName { get; set; }
         public  string type { get; set; }
 
 
