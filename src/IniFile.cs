@@ -37,7 +37,7 @@ using System.Windows;
         public string IniReadValue(string Section, string Key)
         {
             StringBuilder temp = new StringBuilder(4096);
-            int i = GetPrivateProfileString(Section, Key, "", temp, 4096, this.path);
+            GetPrivateProfileString(Section, Key, "", temp, 4096, this.path);
             return temp.ToString();
 
         }

@@ -364,7 +364,7 @@ namespace WebinstallerDemo
             {
                 var stream = response.GetResponseStream();
                 var reader = new StreamReader(stream);
-                return (reader.ReadToEnd());
+                return reader.ReadToEnd();
             }
         }
 

@@ -87,9 +87,7 @@ namespace WebinstallerDemo
                     return;
                 }
 
-                var demotype = lblDemoType.Content.ToString();
-
-                var editionPref = cmbcustomerPrefferedEdition.Text.ToString();
+                var editionPref = cmbcustomerPrefferedEdition.Text;
                 if (editionPref == "")
                 {
                     System.Windows.MessageBox.Show("Edtion Selection is Mandatory", "Error", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
@@ -139,7 +137,6 @@ namespace WebinstallerDemo
         
         private void rateCtl_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            string me = sender.ToString();
         }
 
         /// <summary>

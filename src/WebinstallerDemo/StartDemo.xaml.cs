@@ -183,7 +183,6 @@ namespace WebinstallerDemo
 
                     //participants
                     JArray participantsres;
-                    JArray cmres;
 
                     if (ini.IniReadValue("details", "participants").Equals("true"))
                     {
@@ -444,7 +443,7 @@ namespace WebinstallerDemo
             // The DataContext of a row button is the User shown in that row.
             User item = (User)btn.DataContext;
             log.Info("Participant Removed\tName : " + item.Name + "\tMobile : " + item.Mobile);
-            staticRes.participants.Remove((User)btn.DataContext);
+            staticRes.participants.Remove(item);
         }
 
         private void NumberValidationTextBox(object sender, System.Windows.Input.TextCompositionEventArgs e)
